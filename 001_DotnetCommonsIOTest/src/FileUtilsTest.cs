@@ -184,9 +184,9 @@ namespace Dotnet.Commons.IO.Test
 		{
 			Console.WriteLine("Test FileUtils.Compare");
 			
-			FileInfo fi1 = new FileInfo( @"TestData\App.ico" );
-			FileInfo fi2 = new FileInfo( @"TestData\App1.ico" );
-			FileInfo fi3 = new FileInfo( @"TestData\App2.ico" );
+			FileInfo fi1 = new FileInfo( @"TestData/App.ico" );
+			FileInfo fi2 = new FileInfo( @"TestData/App1.ico" );
+			FileInfo fi3 = new FileInfo( @"TestData/App2.ico" );
 			
 			Console.WriteLine("File '{0}' exists? {1}", fi1.FullName, fi1.Exists);
 			Assert.IsTrue( fi1.Exists );
@@ -210,12 +210,13 @@ namespace Dotnet.Commons.IO.Test
 			Console.WriteLine("Are the file same (expect false)? {0}", sameFile);
 			Assert.IsFalse( sameFile );
 
-			FileInfo fe1 = new FileInfo (@"TestData\TextFile1.txt");
-			FileInfo fe2 = new FileInfo (@"TestData\TextFile2.txt");
+			FileInfo fe1 = new FileInfo (@"TestData/TextFile1.txt");
+			FileInfo fe2 = new FileInfo (@"TestData/TextFile2.txt");
 			sameFile = FileUtils.Compare(fe1, fe2);
 			Assert.IsFalse(sameFile);
 		}
 
+		[Test]
 		public void TestGetDirectoryFileInfo()
 		{
 			Console.WriteLine("Test FileUtils.GetDirectoryFileInfo");
@@ -246,8 +247,8 @@ namespace Dotnet.Commons.IO.Test
 		{
 			Console.WriteLine("Test FileUtils.IsNewer");
 			
-			FileInfo file1 = new FileInfo (@"TestData\App.ico");
-			FileInfo file2 = new FileInfo (@"TestData\App1.ico");
+			FileInfo file1 = new FileInfo (@"TestData/App.ico");
+			FileInfo file2 = new FileInfo (@"TestData/App1.ico");
 			
 			// Any existing file was written before now, so it cannot be newer than the current
 			// time.
@@ -306,7 +307,7 @@ namespace Dotnet.Commons.IO.Test
 		public void TestReadBinaryFile()
 		{
 			Console.WriteLine("Test FileUtils.ReadBinaryFile");
-			FileInfo fi = new FileInfo (System.AppDomain.CurrentDomain.BaseDirectory + @"\TestData\App.ico" );
+			FileInfo fi = new FileInfo (System.AppDomain.CurrentDomain.BaseDirectory + @"/TestData/App.ico" );
 			byte[] buf = FileUtils.ReadBinaryFile(fi.FullName);
 			Assert.AreEqual( fi.Length, buf.Length );
 		}
@@ -315,7 +316,7 @@ namespace Dotnet.Commons.IO.Test
 		public void TestSaveBinaryFile()
 		{
 			Console.WriteLine("Test FileUtils.Save");
-			FileInfo fi = new FileInfo (System.AppDomain.CurrentDomain.BaseDirectory + @"\TestData\App.ico" );
+			FileInfo fi = new FileInfo (System.AppDomain.CurrentDomain.BaseDirectory + @"/TestData/App.ico" );
 			byte[] buf = FileUtils.ReadBinaryFile(fi.FullName);
 			// tempdir ends with a separator, so the name is appended directly.
 			FileUtils.Save (this.tempdir + fi.Name, buf);
@@ -347,7 +348,7 @@ namespace Dotnet.Commons.IO.Test
 				fileNames.Add(filename);
 			}
 			
-			FileInfo[] files = FileUtils.GetFilesMatchWildCard(tempdir + "\\" + prefix + "*.temp");
+			FileInfo[] files = FileUtils.GetFilesMatchWildCard(tempdir + "/" + prefix + "*.temp");
 			// The names are fixed, so files left by an interrupted run are the same five and the
 			// count still matches.
 			Assert.AreEqual(fileNames.Count,files.Length);
@@ -356,10 +357,10 @@ namespace Dotnet.Commons.IO.Test
 				Assert.IsTrue(fileNames.Contains(f.Name));
 			}
 			
-			FileUtils.RemoveAll(tempdir + "\\" + prefix + "*.temp");
+			FileUtils.RemoveAll(tempdir + "/" + prefix + "*.temp");
 			
 			Console.WriteLine("Test FileUtils.GetFilesMatchWildCard");
-			files = FileUtils.GetFilesMatchWildCard(tempdir + "\\" + prefix + "*.temp");
+			files = FileUtils.GetFilesMatchWildCard(tempdir + "/" + prefix + "*.temp");
 			Assert.AreEqual(0,files.Length);
 		}
 

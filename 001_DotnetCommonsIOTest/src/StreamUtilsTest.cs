@@ -66,7 +66,7 @@ namespace Dotnet.Commons.IO.Test
 		public void TestCopy_inputStreamToOutputStream()
 		{
 			Console.WriteLine("TestCopy_inputStreamToOutputStream");
-			FileStream fis = File.OpenRead(@"TestData\App.ico");
+			FileStream fis = File.OpenRead(@"TestData/App.ico");
 			Stream byteArrayOutputStream = new MemoryStream();
 			int bytesCopied = StreamUtils.Copy(fis, byteArrayOutputStream);
 			// Copy returns the number of bytes it moved, which must equal the source length.
@@ -85,7 +85,7 @@ namespace Dotnet.Commons.IO.Test
 
 			// Compares the file on disk with the source, checking the bytes themselves as well as
 			// the length.
-			Assert.IsTrue(FileUtils.Compare(@"TestData\App.ico",tempFilename));
+			Assert.IsTrue(FileUtils.Compare(@"TestData/App.ico",tempFilename));
 			FileUtils.Delete(tempFilename);
 			fis.Close();
 			byteArrayOutputStream.Close();

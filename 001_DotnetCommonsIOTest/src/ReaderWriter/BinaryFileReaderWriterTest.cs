@@ -30,12 +30,11 @@ namespace Dotnet.Commons.IO.Test.ReaderWriter
 		[Test]
 		public void TestReadandWriteEntireFile()
 		{
-			// The paths are relative to the working directory. The folder name's case differs
-			// between them, which works only on a case-insensitive file system.
-			string jpegFilepath = "testData\\Image2.jpg";
+			// The paths are relative to the working directory.
+			string jpegFilepath = "TestData/Image2.jpg";
 			testReadandWriteEntireFile(jpegFilepath);
 
-			string pdfFilepath = "testdata\\test.pdf";
+			string pdfFilepath = "TestData/test.pdf";
 			testReadandWriteEntireFile(pdfFilepath);
 		}
 

@@ -32,7 +32,7 @@ namespace Dotnet.Commons.IO.Test.ReaderWriter
 		public void TestCsvReader()
 		{
 			Console.WriteLine("TestCsvReader() Tests");
-			string input = "TestData\\Test.csv";
+			string input = "TestData/Test.csv";
 			CsvReader reader = new CsvReader(input);
 			List<string[]> csvLines = new List<string[]>();
 			string[] fields = reader.GetCsvLine();
