@@ -291,35 +291,35 @@ namespace Dotnet.Commons.Logging.Test
             // The path is relative, so it is resolved against the working directory, not the
             // executable's folder. The same log instance is reused across the reloads, so each
             // reload has to change loggers that already exist.
-            Log4netUtils.ChangeConfigFile(@"..\log4netConfigs\TraceLevel.config");
+            Log4netUtils.ChangeConfigFile(@"../log4netConfigs/TraceLevel.config");
             LogTests.CheckLogLevels(log);
             Console.WriteLine();
 
             Console.WriteLine(" ................................ ");
             Console.WriteLine(" Test Debug Threshold (Priority) ");
             Console.WriteLine(" ................................. ");
-            Log4netUtils.ChangeConfigFile(@"..\log4netConfigs\DebugLevel.config");
+            Log4netUtils.ChangeConfigFile(@"../log4netConfigs/DebugLevel.config");
             LogTests.CheckLogLevels(log);
             Console.WriteLine();
 
             Console.WriteLine(" ................................ ");
             Console.WriteLine(" Test Info Threshold (Priority) ");
             Console.WriteLine(" ................................. ");
-            Log4netUtils.ChangeConfigFile(@"..\log4netConfigs\infoLevel.config");
+            Log4netUtils.ChangeConfigFile(@"../log4netConfigs/infoLevel.config");
             LogTests.CheckLogLevels(log);
             Console.WriteLine();
 
             Console.WriteLine(" ................................ ");
             Console.WriteLine(" Test Warn Threshold (Priority) ");
             Console.WriteLine(" ................................. ");
-            Log4netUtils.ChangeConfigFile(@"..\log4netConfigs\warnLevel.config");
+            Log4netUtils.ChangeConfigFile(@"../log4netConfigs/warnLevel.config");
             LogTests.CheckLogLevels(log);
             Console.WriteLine();
 
             Console.WriteLine(" ................................ ");
             Console.WriteLine(" Test Error Threshold (Priority) ");
             Console.WriteLine(" ................................. ");
-            Log4netUtils.ChangeConfigFile(@"..\log4netConfigs\errorLevel.config");
+            Log4netUtils.ChangeConfigFile(@"../log4netConfigs/errorLevel.config");
             LogTests.CheckLogLevels(log);
             Console.WriteLine();
 

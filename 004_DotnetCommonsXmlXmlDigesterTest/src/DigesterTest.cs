@@ -11,9 +11,9 @@ namespace Dotnet.Commons.Xml.XmlDigesterTest
 	public class DigesterTest
 	{
 		/// <summary>
-		/// Has no Test attribute, so NUnit does not run it; the path climbs two folders above the
-		/// base directory.
+		/// The path climbs two folders above the base directory.
 		/// </summary>
+		[Test]
 		public void UseConfiguredDigester()
 		{
 			Console.WriteLine("Testing Dotnet.Commons.Collections.DictionaryUtils.....");
@@ -26,7 +26,7 @@ namespace Dotnet.Commons.Xml.XmlDigesterTest
 			{
 				// Any failure to load the rules file is swallowed, so the parse below runs with
 				// whatever rules were loaded, possibly none.
-				digester.Configure(AppDomain.CurrentDomain.BaseDirectory + @"..\..\Config\OrdersConfig.xml");
+				digester.Configure(AppDomain.CurrentDomain.BaseDirectory + @"../../Config/OrdersConfig.xml");
 			}
 			catch (Exception) 
 			{
@@ -34,7 +34,7 @@ namespace Dotnet.Commons.Xml.XmlDigesterTest
 
 			// The cast assumes the root object built by the rules is an OrdersHistory; with no
 			// rules loaded this can fail.
-			OrdersHistory history = (OrdersHistory) digester.Parse(AppDomain.CurrentDomain.BaseDirectory + @"..\..\Config\Orders.xml");
+			OrdersHistory history = (OrdersHistory) digester.Parse(AppDomain.CurrentDomain.BaseDirectory + @"../../Config/Orders.xml");
 
 			Console.WriteLine("\nParsed orders:");
 			Console.WriteLine(history.ToString());
@@ -80,11 +80,11 @@ namespace Dotnet.Commons.Xml.XmlDigesterTest
 			Console.WriteLine("Parsing file...");
 			string dir=AppDomain.CurrentDomain.BaseDirectory;
 			// Ensures a separator so the relative config path joins correctly whether or not the
-			// base directory ends in a backslash.
-			if(!dir.EndsWith(@"\"))
-				dir+=@"\";
+			// base directory ends in a slash.
+			if(!dir.EndsWith(@"/"))
+				dir+=@"/";
 
-			OrdersHistory history = (OrdersHistory) digester.Parse(dir+".\\Config\\Orders.xml");
+			OrdersHistory history = (OrdersHistory) digester.Parse(dir+"./Config/Orders.xml");
 
 			//  Print out the results of our parse
 			Console.WriteLine("\nParsed orders:");
