@@ -147,7 +147,7 @@ namespace Dotnet.Commons.IO.Test
 			Console.WriteLine("Test 1. Assert file LastAccessTime before touch is {0}, and now is {1}. Change : {2}",
 				oldTime, 
 				this.fiTestFile.LastAccessTimeUtc,
-				this.fiTestFile.LastAccessTime > oldTime);
+				this.fiTestFile.LastAccessTimeUtc > oldTime);
 
 			Assert.IsTrue (this.fiTestFile.LastAccessTimeUtc > oldTime, 
 				string.Format("fiTestFile.LastAccessTime is {0} and is not > {1}", this.fiTestFile.LastAccessTimeUtc, oldTime));
@@ -322,7 +322,7 @@ namespace Dotnet.Commons.IO.Test
 			FileUtils.Save (this.tempdir + fi.Name, buf);
 			FileInfo newFileInfo = new FileInfo (this.tempdir + fi.Name);
 			Assert.IsTrue( newFileInfo.Exists );
-			byte[] buf2 = FileUtils.ReadBinaryFile(fi.FullName);
+			byte[] buf2 = FileUtils.ReadBinaryFile(newFileInfo.FullName);
 			Assert.AreEqual(buf, buf2);
 			// Compares the file contents, which checks more than the length does.
 			Assert.IsTrue (FileUtils.Compare(fi, newFileInfo ));

@@ -32,5 +32,27 @@ namespace Dotnet.Commons.Logging.LAB.Test
 			StringAssert.DoesNotContain("info message", output.ToString());
 			StringAssert.Contains("Warning: This is a warning message...", output.ToString());
 		}
+
+		/// <summary>
+		/// Checks that the program's Error threshold section lets no warning through.
+		/// </summary>
+		[Test]
+		public void TestRunTestThresholds()
+		{
+			StringWriter output = new StringWriter();
+			TextWriter console = Console.Out;
+			Console.SetOut(output);
+			try
+			{
+				LABLoggerTests.RunTest();
+			}
+			finally
+			{
+				Console.SetOut(console);
+			}
+			string errorSection = output.ToString().Substring(output.ToString().IndexOf("Test Error Threshold"));
+			StringAssert.DoesNotContain("Warning: This is a warning message...", errorSection);
+			StringAssert.Contains("Error: This is a ERROR message...", errorSection);
+		}
 	}
 }

@@ -105,24 +105,28 @@ namespace Dotnet.Commons.Logging.LAB.Test {
 			Console.WriteLine(" ................................ ");
 			Console.WriteLine(" Test Debug Threshold (Priority) ");
 			Console.WriteLine(" ................................. ");
+			((LABLogger)log).CurrentLogLevel = LogLevel.Debug;
 			CheckLogLevels(log);
 			Console.WriteLine();
 			
 			Console.WriteLine(" ................................ ");
 			Console.WriteLine(" Test Info Threshold (Priority) ");
 			Console.WriteLine(" ................................. ");
+			((LABLogger)log).CurrentLogLevel = LogLevel.Info;
 			CheckLogLevels(log);
 			Console.WriteLine();
 			
 			Console.WriteLine(" ................................ ");
 			Console.WriteLine(" Test Warn Threshold (Priority) ");
 			Console.WriteLine(" ................................. ");
+			((LABLogger)log).CurrentLogLevel = LogLevel.Warn;
 			CheckLogLevels(log);
 			Console.WriteLine();
 			
 			Console.WriteLine(" ................................ ");
 			Console.WriteLine(" Test Error Threshold (Priority) ");
 			Console.WriteLine(" ................................. ");
+			((LABLogger)log).CurrentLogLevel = LogLevel.Error;
 			CheckLogLevels(log);
 			Console.WriteLine();
 			

@@ -24,16 +24,15 @@ namespace Dotnet.Commons.Xml.XmlDigesterTest
 			Digester digester = new Digester();
 			try 
 			{
-				// Any failure to load the rules file is swallowed, so the parse below runs with
-				// whatever rules were loaded, possibly none.
+				// A failure to load the rules file fails the test here, before the parse.
 				digester.Configure(AppDomain.CurrentDomain.BaseDirectory + @"../../Config/OrdersConfig.xml");
 			}
-			catch (Exception) 
+			catch (Exception e) 
 			{
+				Assert.Fail("The rules config file could not be read: " + e.Message);
 			}
 
-			// The cast assumes the root object built by the rules is an OrdersHistory; with no
-			// rules loaded this can fail.
+			// The cast assumes the root object built by the rules is an OrdersHistory.
 			OrdersHistory history = (OrdersHistory) digester.Parse(AppDomain.CurrentDomain.BaseDirectory + @"../../Config/Orders.xml");
 
 			Console.WriteLine("\nParsed orders:");

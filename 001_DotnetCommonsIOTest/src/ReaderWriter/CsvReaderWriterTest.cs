@@ -33,17 +33,19 @@ namespace Dotnet.Commons.IO.Test.ReaderWriter
 		{
 			Console.WriteLine("TestCsvReader() Tests");
 			string input = "TestData/Test.csv";
-			CsvReader reader = new CsvReader(input);
 			List<string[]> csvLines = new List<string[]>();
-			string[] fields = reader.GetCsvLine();
-			while(fields!=null)
+			using (CsvReader reader = new CsvReader(input))
 			{
-				// Every row must split into exactly five fields, including rows whose quoted field
-				// contains commas.
-				Assert.AreEqual(5,fields.Length);
-				csvLines.Add(fields);
-				fields = reader.GetCsvLine();
-			} 
+				string[] fields = reader.GetCsvLine();
+				while(fields!=null)
+				{
+					// Every row must split into exactly five fields, including rows whose quoted field
+					// contains commas.
+					Assert.AreEqual(5,fields.Length);
+					csvLines.Add(fields);
+					fields = reader.GetCsvLine();
+				} 
+			}
 
 			Assert.AreEqual(4,csvLines.Count);
 			
