@@ -110,9 +110,8 @@ namespace Dotnet.Commons.IO.Test
 			int len = 10000;
 			Stream inputStream2 = createPopulatedStream(len);
 			StreamUtils.ReadExact(inputStream2, buf, 8000, 100, 10);
-			int result = buf[100]; 
 			// Stream offset 8000 holds 8001 % 256 = 65, the value expected in buf[100].
-			Assert.AreEqual(65, result);
+			Assert.AreEqual(65, buf[100]);
 		}
 
 		/// <summary>

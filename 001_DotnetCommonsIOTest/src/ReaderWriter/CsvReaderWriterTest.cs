@@ -82,9 +82,9 @@ namespace Dotnet.Commons.IO.Test.ReaderWriter
 			{
 				// The separator is set before any row is written, so every row uses it.
 				writer.Separator = '|';
-				foreach (string[] fields4 in csvLines)
+				foreach (string[] csvLine in csvLines)
 				{
-					writer.WriteFields(fields4);
+					writer.WriteFields(csvLine);
 				}
 				// Close is called inside the using block, so Dispose then runs on an already
 				// closed writer.
