@@ -16,7 +16,7 @@ namespace Dotnet.Commons.Logging.LAB.Test {
 	public sealed class LABLoggerTests {
 
 		/// <summary> GetLoggerInfo - display log information</summary>
-		/// <param name=" log">an ILog instance
+		/// <param name="log">an ILog instance
 		/// </param>
 		public static void  GetLoggerInfo(ILog log) {
 			Console.WriteLine(" ................................ ");
@@ -31,7 +31,7 @@ namespace Dotnet.Commons.Logging.LAB.Test {
 		/// <summary>  Check all levels a outputting a test message
 		/// 
 		/// </summary>
-		/// <param name=" log">an ILog instance
+		/// <param name="log">an ILog instance
 		/// </param>
 		public static void  TestAllLevels(ILog log) {
 			Console.WriteLine(" ....................... ");
@@ -54,7 +54,7 @@ namespace Dotnet.Commons.Logging.LAB.Test {
 		/// <summary>  check all levels testing the thresholds
 		/// 
 		/// </summary>
-		/// <param name=" log">
+		/// <param name="log">
 		/// </param>
 		public static void  CheckLogLevels(ILog log) {
             // Each message is guarded by its own IsXxxEnabled check, so only the levels at or

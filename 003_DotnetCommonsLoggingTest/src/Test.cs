@@ -204,9 +204,8 @@ namespace Dotnet.Commons.Logging.Test
             // The factory is named by its full type name, so renaming that class means changing
             // this string. The result is cast with "as" to reach members such as the threshold
             // setter.
-            SystemTraceLogger log = (
-                LogFactory.GetLogger(typeof(SystemTraceLoggerTest),
-                                     LogFactory.GetFactory("Dotnet.Commons.Logging.Impl.SystemTraceLoggerFactory")) as SystemTraceLogger);
+            SystemTraceLogger log = LogFactory.GetLogger(typeof(SystemTraceLoggerTest),
+                                                         LogFactory.GetFactory("Dotnet.Commons.Logging.Impl.SystemTraceLoggerFactory")) as SystemTraceLogger;
             Console.WriteLine(" ** Start SystemTrace logger Tests **");
             LogTests.GetLoggerInfo(log);
             LogTests.TestAllLevels(log);
